@@ -68,6 +68,11 @@ public class PdfSigner : PdfSignerNativeBase, ISigner
 
 	public virtual unsafe int SignatureTimeStampCount => Module1.fos(m_instance);
 
+	public unsafe TimeStamp GetSignatureTimeStamp(int index)
+	{
+		return new TimeStamp(Module1.GetSignatureTimeStamp(m_instance, index));
+	}
+
 	public virtual unsafe SignatureStatus SignatureStatus => (SignatureStatus)Module1.fou(m_instance);
 
 	public virtual unsafe int SignatureErrorStatus => Module1.fow(m_instance);

@@ -15,4 +15,9 @@ public class SignedPdf : SignedPdfNativeBase
 	public unsafe int SignerCount => Module1.frf(m_instance);
 
 	public unsafe int PageCount => Module1.fri(m_instance);
+
+	public unsafe PdfSigner GetSigner(int index)
+	{
+		return new PdfSigner(Module1.GetPdfSigner(m_instance, index));
+	}
 }

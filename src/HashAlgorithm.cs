@@ -1,0 +1,10 @@
+namespace GarsaRen;
+
+public enum HashAlgorithm
+{
+	Unknown,
+	Sha1,
+	Sha256,
+	Sha384,
+	Sha512
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace GarsaRen;
+
+public interface ISigner
+{
+	ValueType SigningTimeLocal { get; }
+}

@@ -1,0 +1,10 @@
+namespace GarsaRen;
+
+public enum PadesProfile
+{
+	None,
+	BaselineB,
+	BaselineT,
+	BaselineLT,
+	BaselineLTA
+}

@@ -1,0 +1,7 @@
+namespace GarsaRen;
+
+public enum PdfSignatureInfoStatus
+{
+	CoversWholeDocument,
+	ModifiedAfterSigning
+}

@@ -1,0 +1,7 @@
+namespace GarsaRen;
+
+public enum SignatureStatus
+{
+	Valid,
+	Invalid
+}

@@ -1,0 +1,7 @@
+// Stand-in for an ATL type.
+namespace ATL;
+
+public struct CComTypeInfoHolder
+{
+	public struct stringdispid { }
+}

@@ -1,0 +1,4 @@
+// Stand-in for an ATL type.
+namespace ATL;
+
+public struct pb { }

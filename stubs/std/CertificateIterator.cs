@@ -1,0 +1,2 @@
+// Stand-in for a C++ standard library type.
+public struct CertificateIterator { }

@@ -1,0 +1,4 @@
+// Stand-in for a C++ standard library type.
+namespace std;
+
+public struct abm { }

@@ -1,0 +1,2 @@
+// Stand-in for a Windows API or COM support type.
+public struct _RTL_CRITICAL_SECTION { }
