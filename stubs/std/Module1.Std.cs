@@ -161,8 +161,8 @@ internal partial class Module1
 
 	internal static unsafe void htf(CertificateVector* self, PeltaDex.X509Certificate* certificate)
 	{
-		CertificateIterator* inserted = stackalloc CertificateIterator[1];
-		eez(self, inserted, new std.yi { _Ptr = (PeltaDex.X509Certificate*)((byte**)self)[1] }, 1, certificate);
+		byte* inserted;
+		eez(self, (CertificateIterator*)&inserted, new std.yi { _Ptr = (PeltaDex.X509Certificate*)((byte**)self)[1] }, 1, certificate);
 	}
 
 	internal static unsafe void ebo(CertificateVector* self, PeltaDex.X509Certificate* certificate)

@@ -11,11 +11,6 @@ using System.Text;
 namespace GarsaRen.Tests;
 
 /// <summary>
-/// One signature field of a test PDF. A document timestamp keeps its reserved /Contents.
-/// </summary>
-public record Signature(string SubFilter = "ETSI.CAdES.detached", DateTime? SigningTime = null, DateTimeOffset? TimeStamp = null, string M = "D:20240102030405Z", bool DocumentTimeStamp = false);
-
-/// <summary>
 /// Writes the signed files that the tests read: a self-signed certificate, a two-page PDF whose
 /// signatures have a reserved /Contents and a patched /ByteRange, and a detached CMS file.
 /// </summary>
