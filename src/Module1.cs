@@ -971,7 +971,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe CertificateList* AssignZn(CertificateList* self, CertificateList* other)
+	internal static unsafe CertificateList* AssignCertificateList(CertificateList* self, CertificateList* other)
 	{
 		// The list is copied as a CertificateVector through dzg.
 		dzg((CertificateVector*)self, (CertificateVector*)other);
@@ -1073,7 +1073,7 @@ internal partial class Module1
 		ecf(self);
 	}
 
-	internal static unsafe void DestroyAaiNode(ChunkHeader* self)
+	internal static unsafe void DestroyChunkHeaderNode(ChunkHeader* self)
 	{
 		eco(self);
 	}
@@ -1083,7 +1083,7 @@ internal partial class Module1
 		ecx(self);
 	}
 
-	internal static unsafe void DestroyAalNode(BlockDescriptor* self)
+	internal static unsafe void DestroyBlockDescriptorNode(BlockDescriptor* self)
 	{
 		edj(self);
 	}
@@ -1135,21 +1135,21 @@ internal partial class Module1
 		return (PeltaDex.X509Certificate**)self;
 	}
 
-	internal static unsafe CertificateAllocator* CastToAayAllocator(CertificateVectorBase* self)
+	internal static unsafe CertificateAllocator* CastToCertificateAllocator(CertificateVectorBase* self)
 	{
 		return (CertificateAllocator*)self;
 	}
 
-	internal static unsafe CertificateAllocator* CastToAayAllocatorAlt(CertificateVectorBase* self)
+	internal static unsafe CertificateAllocator* CastToCertificateAllocatorAlt(CertificateVectorBase* self)
 	{
 		return (CertificateAllocator*)self;
 	}
 
-	internal static unsafe void DestroyAbaBase(CertificateVectorBase* self)
+	internal static unsafe void DestroyCertificateVectorBase(CertificateVectorBase* self)
 	{
 	}
 
-	internal static unsafe void ResetAbaBase(CertificateVectorBase* self, CertificateAllocator* _Al)
+	internal static unsafe void ResetCertificateVectorBase(CertificateVectorBase* self, CertificateAllocator* _Al)
 	{
 	}
 
@@ -1240,7 +1240,7 @@ internal partial class Module1
 		return (std.abi*)self;
 	}
 
-	internal static unsafe std.yl* CopyAaiIterator(ChunkHeader* self, std.yl* result)
+	internal static unsafe std.yl* CopyChunkHeaderIterator(ChunkHeader* self, std.yl* result)
 	{
 		*(long*)result = *(long*)self;
 		return result;
@@ -1301,11 +1301,11 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void ResetAalRange(BlockDescriptor* self, byte* _First, byte* _Last)
+	internal static unsafe void ResetBlockDescriptorRange(BlockDescriptor* self, byte* _First, byte* _Last)
 	{
 	}
 
-	internal static unsafe std.yn* CopyAalIterator(BlockDescriptor* self, std.yn* result)
+	internal static unsafe std.yn* CopyBlockDescriptorIterator(BlockDescriptor* self, std.yn* result)
 	{
 		*(long*)result = *(long*)self;
 		return result;
@@ -1364,12 +1364,12 @@ internal partial class Module1
 		return (PeltaDex.X509Certificate*)*(long*)self;
 	}
 
-	internal static unsafe CertificateAllocator* CastToAayFromAcc(std.acc* self)
+	internal static unsafe CertificateAllocator* CastToCertificateAllocatorFromAcc(std.acc* self)
 	{
 		return (CertificateAllocator*)self;
 	}
 
-	internal static unsafe CertificateAllocator* CastToAayFromAccAlt(std.acc* self)
+	internal static unsafe CertificateAllocator* CastToCertificateAllocatorFromAccAlt(std.acc* self)
 	{
 		return (CertificateAllocator*)self;
 	}
@@ -1385,12 +1385,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe PeltaDex.X509Certificate* GetYqCertificate(CertificateIterator* self)
+	internal static unsafe PeltaDex.X509Certificate* GetCertificateIteratorCertificate(CertificateIterator* self)
 	{
 		return (PeltaDex.X509Certificate*)*(long*)self;
 	}
 
-	internal static unsafe CertificateIterator* InitYqFromCertificate(CertificateIterator* self, PeltaDex.X509Certificate* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe CertificateIterator* InitCertificateIteratorFromCertificate(CertificateIterator* self, PeltaDex.X509Certificate* _Parg, std._Container_base0* _Pvector)
 	{
 		*(long*)self = (long)_Parg;
 		return self;
