@@ -35,31 +35,31 @@ public class PdfSigner : PdfSignerNativeBase, ISigner
 		get
 		{
 			// Allocates 1704 bytes for the native certificate before constructing it in place.
-			CCertificateImpl* ptr = (CCertificateImpl*)Module1.@new(1704uL);
-			bool flag = false;
+			CCertificateImpl* place = (CCertificateImpl*)Module1.@new(1704uL);
+			bool constructed = false;
 			CCertificateImpl* impl;
 			try
 			{
-				if (ptr != null)
+				if (place != null)
 				{
-					impl = Module1.fme(ptr, Module1.fop(m_instance));
-					flag = true;
+					impl = Module1.fme(place, Module1.fop(m_instance));
+					constructed = true;
 				}
 				else
 				{
 					// If allocation returned null, the Certificate wraps a null pointer instead of
 					// throwing here.
 					impl = null;
-					flag = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
 				// Frees the buffer only if construction threw; on success the Certificate wrapper
 				// takes it over.
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr, 1704uL);
+					Module1.delete(place, 1704uL);
 				}
 			}
 			return new Certificate(impl);

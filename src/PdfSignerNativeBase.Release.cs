@@ -9,10 +9,9 @@ public partial class PdfSignerNativeBase
 	/// </summary>
 	private unsafe void hgz()
 	{
-		CPdfSignerImplPtr* ptr = m_instance;
-		if (ptr != null)
+		if (m_instance != null)
 		{
-			Module1.ReleasePdfSigner(ptr);
+			Module1.ReleasePdfSigner(m_instance);
 			m_instance = null;
 		}
 	}

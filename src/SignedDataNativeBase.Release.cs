@@ -9,10 +9,9 @@ public partial class SignedDataNativeBase
 	/// </summary>
 	private unsafe void hkm()
 	{
-		CSignedDataImpl* ptr = m_instance;
-		if (ptr != null)
+		if (m_instance != null)
 		{
-			Module1.Release(ptr, 8uL);
+			Module1.Release(m_instance, 8uL);
 			m_instance = null;
 		}
 	}

@@ -23,14 +23,12 @@ public class SignedPdfNativeBase : IDisposable
 	/// </summary>
 	private unsafe void ReleaseInstance()
 	{
-		CSignedPdfImplPtr* ptr = m_instance;
-		if (ptr != null)
+		if (m_instance != null)
 		{
-			CSignedPdfImplPtr* ptr2 = ptr;
 			// The native object is torn down before its 8-byte holder is freed; reversing the
 			// order would use freed memory.
-			Module1.fqv(ptr2);
-			Module1.delete(ptr2, 8uL);
+			Module1.fqv(m_instance);
+			Module1.delete(m_instance, 8uL);
 			m_instance = null;
 		}
 	}
