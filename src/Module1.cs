@@ -17,7 +17,7 @@ internal partial class Module1
 	{
 		// _N counts characters and is scaled to bytes, so 10 characters move 20 bytes. memmove
 		// allows the two ranges to overlap.
-		return (char*)memmove(_S1, _S2, _N * (ulong)sizeof(char));
+		return (char*)memmove(_S1, _S2, _N * sizeof(char));
 	}
 
 	internal static unsafe void RaiseSehException(uint dwExceptionCode, uint dwExceptionFlags)
@@ -183,7 +183,7 @@ internal partial class Module1
 		return _Count switch
 		{
 			0 => _First1,
-			_ => (char*)memmove(_First1, _First2, _Count * (ulong)sizeof(char)),
+			_ => (char*)memmove(_First1, _First2, _Count * sizeof(char)),
 		};
 	}
 
@@ -403,7 +403,7 @@ internal partial class Module1
 
 	internal static unsafe ulong MaxSizeWideIterator(std.ne* self, NilSentinel unused)
 	{
-		return 9223372036854775807;
+		return long.MaxValue;
 	}
 
 	internal static unsafe char* AllocateWideString(std.ne* self, ulong _Count)
@@ -446,7 +446,7 @@ internal partial class Module1
 
 	internal static unsafe ulong MaxSizeAllocatorWide(std.ni* _Al)
 	{
-		return 9223372036854775807;
+		return long.MaxValue;
 	}
 
 	internal static unsafe ulong MaxSizeNarrowIterator(std.ng* self, NilSentinel unused)
@@ -471,7 +471,7 @@ internal partial class Module1
 
 	internal static unsafe ulong MaxSizeAllocatorWideAlt(std.ni* self)
 	{
-		return 9223372036854775807;
+		return long.MaxValue;
 	}
 
 	internal static unsafe sbyte* AllocateNarrowBuffer(std.ns* self, ulong _Count)
@@ -810,23 +810,20 @@ internal partial class Module1
 	internal static unsafe ushort ReadUShortMeta(ushort* _Meta)
 	{
 		ushort value = *_Meta;
-		int result;
-		// 65535 is mapped to 0. Every other value is returned as it is.
-		if (value != 65535)
+		// ushort.MaxValue is mapped to 0. Every other value is returned as it is.
+		if (value != ushort.MaxValue)
 		{
-			result = value;
+			return value;
 		}
 		else
 		{
-			result = 0;
+			return 0;
 		}
-
-		return (ushort)result;
 	}
 
 	internal static ushort MaxUShort()
 	{
-		return 65535;
+		return ushort.MaxValue;
 	}
 
 	internal static unsafe void DestroyContainerBase(std._Container_base0* self)
