@@ -1,5 +1,4 @@
 using System;
-using GarsaRen;
 
 namespace GarsaRen;
 

@@ -1,5 +1,3 @@
-using GarsaRen;
-
 namespace GarsaRen;
 
 public class SignedData : SignedDataNativeBase

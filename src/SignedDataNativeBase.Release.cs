@@ -1,5 +1,3 @@
-using GarsaRen;
-
 namespace GarsaRen;
 
 public partial class SignedDataNativeBase

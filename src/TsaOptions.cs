@@ -1,5 +1,3 @@
-using GarsaRen;
-
 namespace GarsaRen;
 
 public static class TsaOptions
