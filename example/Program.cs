@@ -30,9 +30,6 @@ foreach (string path in args)
 				using TimeStamp timeStamp = signer.GetSignatureTimeStamp(j);
 				Console.WriteLine($"    TimeStamp {j} TimeLocal: {timeStamp.TimeLocal}");
 			}
-
-			using Certificate certificate = signer.Certificate;
-			Console.WriteLine($"    Certificate: {(certificate is null ? "missing" : "present")}");
 		}
 	}
 	else

@@ -7,6 +7,11 @@ using System.Runtime.InteropServices;
 /// </summary>
 internal partial class Module1
 {
+	/// <summary>
+	/// The size of a native certificate (PeltaDex.X509Certificate), the stride of the certificate vectors.
+	/// </summary>
+	private const int CertificateSize = 184;
+
 	private static unsafe CTsaOptions* tsaOptions;
 
 	internal static unsafe void* @new(ulong size)

@@ -66,13 +66,13 @@ internal partial class Module1
 			modified = parsed;
 		}
 
-		var data = new PdfSignatureData(signer, error, range[2] + range[3] == file.Length, Name(signature, "SubFilter"), modified, document.Structure.Catalog.CatalogDictionary.Data.ContainsKey("DSS"), signatures.Exists(IsDocumentTimeStamp), (nint)Hold(signer?.Certificate, 184uL));
+		var data = new PdfSignatureData(signer, error, range[2] + range[3] == file.Length, Name(signature, "SubFilter"), modified, document.Structure.Catalog.CatalogDictionary.Data.ContainsKey("DSS"), signatures.Exists(IsDocumentTimeStamp), (nint)Hold(signer?.Certificate, CertificateSize));
 		return (CPdfSignerImplPtr*)Hold(data, 8uL);
 	}
 
 	internal static unsafe void ReleasePdfSigner(CPdfSignerImplPtr* self)
 	{
-		Release((void*)Held<PdfSignatureData>(self).Certificate, 184uL);
+		Release((void*)Held<PdfSignatureData>(self).Certificate, CertificateSize);
 		Release(self, 8uL);
 	}
 

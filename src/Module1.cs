@@ -1117,9 +1117,7 @@ internal partial class Module1
 
 	internal static unsafe void DeallocateCertificates(CertificateAllocator* self, PeltaDex.X509Certificate* _Ptr, ulong _Count)
 	{
-		// Each certificate element takes 184 bytes. AllocateCertificates, GetCertificateAtPos and
-		// OffsetCertificateIterator use the same stride, so all four must change together.
-		dod(_Ptr, _Count, 184);
+		dod(_Ptr, _Count, CertificateSize);
 	}
 
 	internal static unsafe PeltaDex.X509Certificate** ReturnCertificatePointer(CertificateVectorBase* self)
@@ -1171,12 +1169,12 @@ internal partial class Module1
 	{
 		// The position is in elements, so position 3 is the begin pointer plus 552 bytes. There is
 		// no bounds check.
-		return (PeltaDex.X509Certificate*)((long)(_Pos * 184) + *(long*)self);
+		return (PeltaDex.X509Certificate*)((long)(_Pos * CertificateSize) + *(long*)self);
 	}
 
 	internal static unsafe PeltaDex.X509Certificate* GetCertificateAtPosAlt(CertificateVector* self, ulong _Pos)
 	{
-		return (PeltaDex.X509Certificate*)((long)(_Pos * 184) + *(long*)self);
+		return (PeltaDex.X509Certificate*)((long)(_Pos * CertificateSize) + *(long*)self);
 	}
 
 	internal static unsafe CertificateIterator* CopyCertificateIterator(CertificateVector* self, CertificateIterator* result)
@@ -1378,7 +1376,7 @@ internal partial class Module1
 
 	internal static unsafe CertificateIterator* OffsetCertificateIterator(CertificateIterator* self, long _Off)
 	{
-		*(long*)self = *(long*)self + _Off * 184;
+		*(long*)self = *(long*)self + _Off * CertificateSize;
 		return self;
 	}
 
@@ -1395,8 +1393,8 @@ internal partial class Module1
 
 	internal static unsafe PeltaDex.X509Certificate* AllocateCertificates(CertificateAllocator* self, ulong _Count)
 	{
-		// The count is in certificates, each of them 184 bytes.
-		return (PeltaDex.X509Certificate*)doc(_Count, 184, true);
+		// The count is in certificates, not bytes.
+		return (PeltaDex.X509Certificate*)doc(_Count, CertificateSize, true);
 	}
 
 	internal static unsafe std.acd* CastToAcdAllocator(CertificateVectorBase* self)

@@ -8,7 +8,7 @@ internal partial class Module1
 {
 	internal static unsafe void flw(PeltaDex.X509Certificate* self, PeltaDex.X509Certificate* certificate)
 	{
-		AssignHeld(self, certificate, 184);
+		AssignHeld(self, certificate, CertificateSize);
 	}
 
 	internal static unsafe TorviRia.TspException* fmb(TorviRia.TspException* self, TorviRia.TspException* other)

@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	private const ulong CertificateSize = 184;
-
 	internal static unsafe void* doc(ulong count, ulong size, bool tryAgain)
 	{
 		return NativeMemory.Alloc((nuint)(count * size));
